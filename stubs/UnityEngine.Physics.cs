@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics (part of UnityEngine). It is not Unity's: boxes that never turn, rays
-// against them, and a character controller that slides box by box and sends the contact and
-// trigger messages that the game's scripts receive.
+// against them, a character controller that slides box by box and sends the contact messages, and
+// a physics step that sends the trigger messages that the game's scripts receive.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,6 +69,15 @@ namespace UnityEngine
 			return true;
 		}
 
+		// The physics step that follows FixedUpdate in each frame.
+		internal static void Step()
+		{
+			foreach (CharacterController controller in GameObject.Active().SelectMany(o => o.components.OfType<CharacterController>()).ToList())
+			{
+				controller.EnterTriggers();
+			}
+		}
+
 		// The nearest box along the ray within maxDistance, triggers included; boxes that hold the
 		// ray's origin are passed over.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
@@ -115,8 +124,7 @@ namespace UnityEngine
 		private List<BoxCollider> triggers = new List<BoxCollider>();
 
 		// Moves axis by axis, stopping at solid boxes that it did not already overlap. Each solid box
-		// that stops it gets an OnControllerColliderHit, each trigger newly overlapped an
-		// OnTriggerEnter.
+		// that stops it gets an OnControllerColliderHit.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			List<BoxCollider> boxes = Physics.Boxes();
@@ -149,14 +157,20 @@ namespace UnityEngine
 				gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit {gameObject = box.gameObject});
 			}
 
+			return flags;
+		}
+
+		// The physics step's part: an OnTriggerEnter for each trigger that the controller overlaps
+		// now and did not at the last step, whether it moved there, was placed there, or the
+		// trigger appeared around it.
+		internal void EnterTriggers()
+		{
 			List<BoxCollider> before = triggers;
-			triggers = boxes.Where(b => b.isTrigger && Physics.Overlap(Bounds(transform.position), b.Bounds())).ToList();
+			triggers = Physics.Boxes().Where(b => b.isTrigger && Physics.Overlap(Bounds(transform.position), b.Bounds())).ToList();
 			foreach (BoxCollider trigger in triggers.Except(before))
 			{
 				gameObject.SendMessage("OnTriggerEnter", trigger);
 			}
-
-			return flags;
 		}
 
 		private static Vector3[] Bounds(Vector3 position)

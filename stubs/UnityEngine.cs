@@ -452,8 +452,8 @@ namespace UnityEngine
 			hasQuit = true;
 		}
 
-		// Host side: one frame. Start once for each behaviour not yet started, then FixedUpdate, then
-		// Update, then the frame's destroys; the clock moves on by deltaTime.
+		// Host side: one frame. Start once for each behaviour not yet started, then FixedUpdate, the
+		// physics step, Update, then the frame's destroys; the clock moves on by deltaTime.
 		public static void RunFrame()
 		{
 			List<MonoBehaviour> behaviours = GameObject.Active().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
@@ -463,13 +463,9 @@ namespace UnityEngine
 				behaviour.Call("Start");
 			}
 
-			foreach (string message in new string[] {"FixedUpdate", "Update"})
-			{
-				foreach (MonoBehaviour behaviour in behaviours.Where(Running))
-				{
-					behaviour.Call(message);
-				}
-			}
+			Send(behaviours, "FixedUpdate");
+			Physics.Step();
+			Send(behaviours, "Update");
 
 			foreach (GameObject obj in GameObject.doomed)
 			{
@@ -479,6 +475,14 @@ namespace UnityEngine
 
 			GameObject.doomed.Clear();
 			Time.time += Time.deltaTime;
+		}
+
+		private static void Send(List<MonoBehaviour> behaviours, string message)
+		{
+			foreach (MonoBehaviour behaviour in behaviours.Where(Running))
+			{
+				behaviour.Call(message);
+			}
 		}
 
 		private static bool Running(MonoBehaviour behaviour)

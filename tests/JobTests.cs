@@ -26,8 +26,7 @@ public class JobTests
 	[Fact]
 	public void LevelStartBuildsTheMazeAndFillsTheLog()
 	{
-		BlindWalker walker = Play.Load(1);
-		Play.Frames(1);
+		BlindWalker walker = Play.Ready();
 		Assert.Equal(0, walker.transform.position.z);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Floor"));
 		Vector3 floor = GameObject.FindWithTag("Floor").transform.localScale;
@@ -52,8 +51,7 @@ public class JobTests
 	[Fact]
 	public void LabelsShowTheNewestSixteenLinesFootnoteAndParagraph()
 	{
-		BlindWalker walker = Play.Load(1);
-		Play.Frames(1);
+		BlindWalker walker = Play.Ready();
 		Assert.StartsWith("IT IS PITCH BLACK", Play.Label("Line1"));
 		Assert.Equal(" ", Play.Label("Line16"));
 		Assert.Equal("Press any arrow key to begin reading this dark, text-based game.", Play.Label("Footnote"));
@@ -161,7 +159,8 @@ public class JobTests
 		Assert.EndsWith("\n", (string) walker.footnote[walker.footnote.length - 1]);
 		UnityEngine.Object.Instantiate(walker.monster, Play.away + new Vector3(0, 0, 15.5f), Quaternion.identity);
 		Play.Frames(170);
-		Assert.Equal(2, Play.Entries(walker.record).Count(line => line.EndsWith(" - You walk 1 pace north.")));
+		// The first pace, the first after the room, and the first after the monster.
+		Assert.Equal(3, Play.Entries(walker.record).Count(line => line.EndsWith(" - You walk 1 pace north.")));
 	}
 
 	[Fact]

@@ -40,21 +40,30 @@ public static class Play
 	}
 
 	// A level with its goal and monster, so that it is not rebuilt, and a frame with no input
-	// behind it, so that the first arrow press starts the walk.
+	// behind it, so that the first arrow press starts the walk. A player born on the goal enters
+	// it at the first frame, which ends the level at once: that game is played anew.
 	public static BlindWalker Ready(int level = 1)
 	{
-		BlindWalker walker = Load(1, level);
-		for (int i = 0; i < 1000 && !(GameObject.FindWithTag("Goal") && GameObject.FindWithTag("Monster")); i++)
+		for (int attempt = 0; attempt < 5; attempt++)
 		{
+			BlindWalker walker = Load(1, level);
+			for (int i = 0; i < 1000 && !(GameObject.FindWithTag("Goal") && GameObject.FindWithTag("Monster")); i++)
+			{
+				Application.RunFrame();
+			}
+
 			Application.RunFrame();
+			if (walker.footnote.length == 2)
+			{
+				return walker;
+			}
 		}
 
-		Application.RunFrame();
-		return walker;
+		throw new Xunit.Sdk.XunitException("every level ended at its first frame");
 	}
 
 	// A level 1 whose three sight lines are open and whose gaps are filled; a level that never
-	// opens (the player born on the goal) is played anew.
+	// opens (the player born on the monster) is played anew.
 	public static BlindWalker Settled()
 	{
 		for (int attempt = 0; attempt < 5; attempt++)

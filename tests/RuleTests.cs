@@ -70,6 +70,21 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void RoomAroundTheStartIsEnteredInTheQuietSecondNotAtTheFirstPress()
+	{
+		// A room around the player's start from the level's first frames; the press comes later.
+		BlindWalker walker = Play.Ready();
+		Object.Instantiate(walker.room, walker.transform.position, Quaternion.identity);
+		Play.Frames(60);
+		int lines = walker.record.length;
+		Input.SetAxis("Vertical", 1);
+		Play.Frames(1);
+		Assert.Equal("It was pitch black.", walker.footnote[walker.footnote.length - 1]);
+		Assert.Equal(lines + 1, walker.record.length);
+		Assert.Matches(@" - You walk 1 pace north\.$", (string) walker.record[lines]);
+	}
+
+	[Fact]
 	public void LevelTwoParagraphCountsPacesWallsAndProgress()
 	{
 		BlindWalker walker = Play.Ready(2);
