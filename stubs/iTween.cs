@@ -1,7 +1,7 @@
 // Stand-in for the iTween tweening library. It is not iTween: it holds the three calls that
 // TextAnimation makes, as linear tweens of an object's position and of its renderer's material
-// alpha. Each tween is a behaviour on the object, so the frame loop runs it; tweens of one kind on
-// one object run one after another.
+// alpha. Each tween is a behaviour on the object, so the frame loop runs it; a tween that starts
+// while another of its kind runs on the object stops that one.
 using System;
 using System.Collections;
 using System.Linq;
@@ -32,6 +32,11 @@ public class iTween : MonoBehaviour
 		Add(target, true, 0, time).to = position;
 	}
 
+	public static void MoveTo(GameObject target, Hashtable args)
+	{
+		Add(target, true, Convert.ToSingle(args["delay"] ?? 0), Convert.ToSingle(args["time"])).to = (Vector3) args["position"];
+	}
+
 	public static void FadeTo(GameObject target, Hashtable args)
 	{
 		iTween tween = Add(target, false, Convert.ToSingle(args["delay"] ?? 0), Convert.ToSingle(args["time"]));
@@ -41,15 +46,9 @@ public class iTween : MonoBehaviour
 
 	private static iTween Add(GameObject target, bool moves, float delay, float time)
 	{
-		float begin = Time.time + delay;
-		foreach (iTween other in target.components.OfType<iTween>().Where(t => t.moves == moves))
-		{
-			begin = Math.Max(begin, other.begin + other.length);
-		}
-
 		iTween tween = (iTween) target.AddComponent(typeof(iTween));
 		tween.moves = moves;
-		tween.begin = begin;
+		tween.begin = Time.time + delay;
 		tween.length = time;
 		return tween;
 	}
@@ -64,6 +63,11 @@ public class iTween : MonoBehaviour
 		if (!running)
 		{
 			running = true;
+			foreach (iTween other in gameObject.components.OfType<iTween>().Where(t => t != this && t.moves == moves && t.running))
+			{
+				other.done = true;
+			}
+
 			from = transform.position;
 			fromAlpha = moves ? 0 : renderer.material.color.a;
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -219,12 +218,7 @@ public class JobTests
 	public void TestScriptLogsAParagraphEachFrame()
 	{
 		Play.Load(2);
-		StringWriter log = new StringWriter();
-		TextWriter error = Console.Error;
-		Console.SetError(log);
-		Play.Frames(2);
-		Console.SetError(error);
-		string[] paragraphs = log.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+		string[] paragraphs = Play.Logged(2).Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 		Assert.Equal(2, paragraphs.Length);
 		Assert.All(paragraphs, p => Assert.InRange(p.Split(". ").Length - 1, 4, 6));
 	}

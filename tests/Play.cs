@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -111,6 +113,17 @@ public static class Play
 		GameObject.FindWithTag("Goal").transform.position = away - new Vector3(0, 0, distance);
 		WalkNorth(walker, 2);
 		return walker;
+	}
+
+	// What the frames write to standard error, where Debug.Log and the scripts' errors go.
+	public static string Logged(int frames)
+	{
+		StringWriter log = new StringWriter();
+		TextWriter error = Console.Error;
+		Console.SetError(log);
+		Frames(frames);
+		Console.SetError(error);
+		return log.ToString();
 	}
 
 	public static string Label(string name)

@@ -14,8 +14,8 @@ public class RuleTests
 		Assert.Equal(six + "\n" + six + "\n", BlindWalker.Wrap(six + " " + six, 64));
 		string column = new string('a', 64);
 		Assert.Equal(column + "\nb\n", BlindWalker.Wrap(column + " b", 64));
-		// A run with no space is cut at 64 and the character at the cut is dropped.
-		Assert.Equal(new string('1', 64) + "\n" + new string('2', 64) + "\n", BlindWalker.Wrap(new string('1', 64) + new string('2', 65), 64));
+		// A run with no space is cut at 64, and the next line starts at the cut.
+		Assert.Equal(new string('1', 64) + "\n" + new string('2', 64) + "\n2\n", BlindWalker.Wrap(new string('1', 64) + new string('2', 65), 64));
 	}
 
 	[Fact]
@@ -123,8 +123,12 @@ public class RuleTests
 		BlindWalker walker = Play.Ready();
 		GameObject wall = GameObject.FindWithTag("Wall");
 		float built = walker.levelTime;
+		// The rebuilt level rolls no monster either: it is rebuilt again, with no error.
+		walker.monster = walker.room;
 		Object.Destroy(GameObject.FindWithTag("Monster"));
-		Play.Frames(2);
+		string log = Play.Logged(2);
+		Assert.Contains("Restarting level...", log);
+		Assert.DoesNotContain("Exception", log);
 		Assert.False(wall);
 		Assert.True(walker.levelTime > built);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Floor"));

@@ -213,13 +213,13 @@ public class BlindWalker : MonoBehaviour
 			Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Failed drawing rays..."));
 			Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Restarting level..."));
 			ResetGame();
+			return;
 		}
 
 		RaycastHit hit;
 		hit = default(RaycastHit);
-		// FindWithTag("Goal") is not checked for null here. On the frame ResetGame runs, the
-		// objects it destroyed stay findable until the end of the frame, so the lookup still
-		// succeeds.
+		// FindWithTag("Goal") is not checked for null here. A level missing its goal or monster
+		// ends the step above, so the rest waits for a step in which both are found.
 		if (Physics.Raycast(transform.position, GameObject.FindWithTag("Goal").transform.position - transform.position, out hit, 200) && !greenFinished)
 		{
 			// Each frame removes at most one blocking object along the line. The flag is set only
@@ -266,8 +266,8 @@ public class BlindWalker : MonoBehaviour
 		// open. filledIn makes this happen once per level.
 		if (blueFinished && greenFinished && redFinished && !filledIn)
 		{
-			ClearPlayerArea();
 			filledIn = true;
+			ClearPlayerArea();
 		}
 
 		moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
@@ -829,13 +829,13 @@ public class BlindWalker : MonoBehaviour
 				}
 			}
 
-			// With no space in range, the chunk is cut hard at lineLength, and the character at
-			// index lineLength is skipped. Example: a 130-digit run gives lines of 64 and 64, and
-			// 2 characters are lost.
+			// With no space in range, the chunk is cut hard at lineLength, and the next line starts
+			// with the character at index lineLength. Example: a 130-digit run gives lines of 64,
+			// 64 and 2.
 			if (!found)
 			{
 				words.Add(str.Substring(0, lineLength));
-				str = str.Substring(lineLength + 1);
+				str = str.Substring(lineLength);
 			}
 		}
 

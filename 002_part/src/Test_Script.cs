@@ -332,7 +332,7 @@ using BooJS = UnityScript.Lang.Builtins;
 			"Another " + Word("StepObject") + Word("Punctuation") + " How many " + Word("StepSynonym") + "s " + cardinalDir + " must you " + Word("StepVerb") + "? " + tempPaceCount + "? " + (tempPaceCount + 1) + "? " + (tempPaceCount + 2) + "?",
 			tempPaceCount + " " + Word("StepSynonym") + "s " + cardinalDir + Word("Punctuation") + " You continue to " + Word("StepVerb") + ".",
 			"At first this " + Word("StepVerbPast") + " like a " + Word("StepObject") + " but after " + tempPaceCount + " " + Word("StepSynonym") + "s " + cardinalDir + ", you're not sure.",
-			Word("StepPrepositionTime") + " " + Word("StepVerb") + "ing " + Word("StepPrepositionSpace") + " the " + Word("StepAdjective") + " " + Word("StepObjects") + ", ", "You " + Word("StepVerb") + " " + Word("StepPrepositionSpace") + " the " + Word("StepAdjective") + " " + Word("StepObjects") + ", ", "The " + Word("StepAdjective") + " " + Word("StepObjects") + Word("StepVerb") + "ing " + Word("StepPrepositionFoot") + " as you " + Word("StepVerb") + ", "
+			Word("StepPrepositionTime") + " " + Word("StepVerb") + "ing " + Word("StepPrepositionSpace") + " the " + Word("StepAdjective") + " " + Word("StepObjects") + ", ", "You " + Word("StepVerb") + " " + Word("StepPrepositionSpace") + " the " + Word("StepAdjective") + " " + Word("StepObjects") + ", ", "The " + Word("StepAdjective") + " " + Word("StepObjects") + " " + Word("StepVerb") + "ing " + Word("StepPrepositionFoot") + " as you " + Word("StepVerb") + ", "
 		};
 		else if (RuntimeServices.EqualityOperator(type, "Footnote1")) list = new string[] {
 			"In the dark. ",

@@ -38,8 +38,9 @@ using BooJS = UnityScript.Lang.Builtins;
 				fadeOutDelay
 			} });
 		// This target is also computed from the Start position, since no tween has moved the
-		// object yet. Its end point is about 10 units above the start, mirrored in x and z.
-		iTween.MoveTo(this.gameObject, new Vector3(this.gameObject.transform.position.x - UnityEngine.Random.Range(-(fadeInRandomX), fadeInRandomX), this.gameObject.transform.position.y + fadeInY, this.gameObject.transform.position.z - UnityEngine.Random.Range(-(fadeInRandomZ), fadeInRandomZ)), this.fadeOutTime);
+		// object yet. Its end point is about 10 units above the start, mirrored in x and z. It waits
+		// for the fade-out delay too, so the descent finishes before the rise begins.
+		iTween.MoveTo(this.gameObject, new Boo.Lang.Hash() { { "position", new Vector3(this.gameObject.transform.position.x - UnityEngine.Random.Range(-(fadeInRandomX), fadeInRandomX), this.gameObject.transform.position.y + fadeInY, this.gameObject.transform.position.z - UnityEngine.Random.Range(-(fadeInRandomZ), fadeInRandomZ)) }, { "time", this.fadeOutTime }, { "delay", fadeOutDelay } });
 	}
 	public virtual void Main()
 	{
