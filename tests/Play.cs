@@ -41,9 +41,11 @@ public static class Play
 		}
 	}
 
-	// A level with its goal and monster, so that it is not rebuilt, and a frame with no input
-	// behind it, so that the first arrow press starts the walk. A player born on the goal enters
-	// it at the first frame, which ends the level at once: that game is played anew.
+	// A level with its goal and monster, so that it is not rebuilt, and frames with no input
+	// behind it, so that the first arrow press starts the walk and is narrated: the step after a
+	// rebuild counts the player's jump as a pace. A player born on the goal enters it at the
+	// first frame, which ends the level at once, and sight lines open at once fill gaps around
+	// the grid: those games are played anew.
 	public static BlindWalker Ready(int level = 1)
 	{
 		for (int attempt = 0; attempt < 5; attempt++)
@@ -54,8 +56,8 @@ public static class Play
 				Application.RunFrame();
 			}
 
-			Application.RunFrame();
-			if (walker.footnote.length == 2)
+			Frames(2);
+			if (walker.footnote.length == 2 && !walker.filledIn)
 			{
 				return walker;
 			}
