@@ -63,7 +63,7 @@ public static class Play
 			}
 		}
 
-		throw new Xunit.Sdk.XunitException("every level ended at its first frame");
+		throw new Xunit.Sdk.XunitException("every level ended or opened its sight lines at once");
 	}
 
 	// A level 1 whose three sight lines are open and whose gaps are filled; a level that never
