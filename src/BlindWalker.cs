@@ -176,7 +176,7 @@ public class BlindWalker : MonoBehaviour
 					// origin.
 					for (int i = 0; i < 100; i++)
 					{
-						GameObject wallObject2 = (GameObject) Instantiate(walls, new Vector3(0, 0, 0), Quaternion.identity);
+						Instantiate(walls, Vector3.zero, Quaternion.identity);
 					}
 				}
 
@@ -210,14 +210,13 @@ public class BlindWalker : MonoBehaviour
 		}
 		else
 		{
-			Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Failed drawing rays..."));
-			Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Restarting level..."));
+			Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Failed drawing rays..."));
+			Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Restarting level..."));
 			ResetGame();
 			return;
 		}
 
 		RaycastHit hit;
-		hit = default(RaycastHit);
 		// FindWithTag("Goal") is not checked for null here. A level missing its goal or monster
 		// ends the step above, so the rest waits for a step in which both are found.
 		if (Physics.Raycast(transform.position, GameObject.FindWithTag("Goal").transform.position - transform.position, out hit, 200) && !greenFinished)
@@ -227,11 +226,11 @@ public class BlindWalker : MonoBehaviour
 			// several frames to clear.
 			if (hit.transform.tag != "Goal" && hit.transform.tag != "Monster")
 			{
-				Destroy((UnityEngine.Object) hit.transform.gameObject);
+				Destroy(hit.transform.gameObject);
 			}
 			else
 			{
-				Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Green Finished!"));
+				Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Green Finished!"));
 				greenFinished = true;
 			}
 		}
@@ -240,11 +239,11 @@ public class BlindWalker : MonoBehaviour
 		{
 			if (hit.transform.tag != "Goal" && hit.transform.tag != "Monster")
 			{
-				Destroy((UnityEngine.Object) hit.transform.gameObject);
+				Destroy(hit.transform.gameObject);
 			}
 			else
 			{
-				Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Red Finished!"));
+				Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Red Finished!"));
 				redFinished = true;
 			}
 		}
@@ -253,11 +252,11 @@ public class BlindWalker : MonoBehaviour
 		{
 			if (hit.transform.tag != "Goal" && hit.transform.tag != "Monster")
 			{
-				Destroy((UnityEngine.Object) hit.transform.gameObject);
+				Destroy(hit.transform.gameObject);
 			}
 			else
 			{
-				Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Blue Finished!"));
+				Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Blue Finished!"));
 				blueFinished = true;
 			}
 		}
@@ -294,10 +293,10 @@ public class BlindWalker : MonoBehaviour
 				NotWalking();
 				if (levelNumber == 1)
 				{
-					record.Push((object) RuntimeServices.op_Addition(FormatTimer(), " - You slowly move back, away from the wall."));
+					record.Push(RuntimeServices.op_Addition(FormatTimer(), " - You slowly move back, away from the wall."));
 				}
 
-				Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Player moved away from wall..."));
+				Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Player moved away from wall..."));
 				bumpTime = Time.time;
 				wallHit = false;
 			}
@@ -401,7 +400,7 @@ public class BlindWalker : MonoBehaviour
 
 				if (levelNumber == 3)
 				{
-					GameObject footstepObject = (GameObject) Instantiate(footsteps, new Vector3(0, 0, 0), Quaternion.identity);
+					Instantiate(footsteps, Vector3.zero, Quaternion.identity);
 				}
 
 				walkTime = Time.time;
@@ -424,7 +423,7 @@ public class BlindWalker : MonoBehaviour
 				// The newest record entry is dropped and replaced with a wall sentence, so
 				// repeated contact does not grow the log. This removes whatever entry is last,
 				// including a step line.
-				record.RemoveAt((int) (record.length - 1));
+				record.RemoveAt(record.length - 1);
 				Wall();
 				Debug.Log(record[record.length - 1]);
 			}
@@ -452,7 +451,7 @@ public class BlindWalker : MonoBehaviour
 				{
 					for (int i = 0; i < 20; i++)
 					{
-						GameObject wallObject = (GameObject) Instantiate(walls, new Vector3(0, 0, 0), Quaternion.identity);
+						Instantiate(walls, Vector3.zero, Quaternion.identity);
 					}
 				}
 
@@ -476,7 +475,7 @@ public class BlindWalker : MonoBehaviour
 			{
 				// The goal is assumed to exist here. If it does not, FindWithTag returns null and
 				// the property access throws.
-				Debug.Log((object) Vector3.Distance(GameObject.FindWithTag("Goal").transform.position, transform.position));
+				Debug.Log(Vector3.Distance(GameObject.FindWithTag("Goal").transform.position, transform.position));
 				if (Vector3.Distance(GameObject.FindWithTag("Goal").transform.position, transform.position) >= 50)
 				{
 					NotWalking();
@@ -484,7 +483,7 @@ public class BlindWalker : MonoBehaviour
 					{
 						footnote.Push(RuntimeServices.op_Addition(FormatTimer(), " - I don't know who you are or what you want. But I was here once too."));
 						record.Push(RuntimeServices.op_Addition(FormatTimer(), " - You stumble blindly into another blackened hallway."));
-						footnote.Push(Wrap(((string) (Paragraph("Footnote1"))), 64));
+						footnote.Push(Wrap((string) Paragraph("Footnote1"), 64));
 					}
 
 					if (levelNumber == 2)
@@ -500,7 +499,7 @@ public class BlindWalker : MonoBehaviour
 					{
 						footnote.Push(RuntimeServices.op_Addition(FormatTimer(), " - By this time my eyes began to adjust to the inky darkness."));
 						record.Push(RuntimeServices.op_Addition(FormatTimer(), " - Your eyes begin to adjust to the pitch black space."));
-						footnote.Push(Wrap(((string) (Paragraph("Footnote2"))), 64));
+						footnote.Push(Wrap((string) Paragraph("Footnote2"), 64));
 					}
 
 					if (levelNumber == 2)
@@ -516,7 +515,7 @@ public class BlindWalker : MonoBehaviour
 					{
 						footnote.Push(RuntimeServices.op_Addition(FormatTimer(), " - The ground sloped forward here. I couldn't get back up."));
 						record.Push(RuntimeServices.op_Addition(FormatTimer(), " - The ground slopes forward as if propelling you onward."));
-						footnote.Push(Wrap(((string) (Paragraph("Footnote3"))), 64));
+						footnote.Push(Wrap((string) Paragraph("Footnote3"), 64));
 					}
 
 					if (levelNumber == 2)
@@ -532,7 +531,7 @@ public class BlindWalker : MonoBehaviour
 					{
 						footnote.Push(RuntimeServices.op_Addition(FormatTimer(), " - I saw that light. Lights playing tricks on us."));
 						record.Push(RuntimeServices.op_Addition(FormatTimer(), " - Is that a light or are your eyes playing tricks on you?"));
-						footnote.Push(Wrap(((string) (Paragraph("Footnote4"))), 64));
+						footnote.Push(Wrap((string) Paragraph("Footnote4"), 64));
 					}
 
 					if (levelNumber == 2)
@@ -548,7 +547,7 @@ public class BlindWalker : MonoBehaviour
 					{
 						footnote.Push(RuntimeServices.op_Addition(FormatTimer(), " - I remember a breeze blowing in the darkness. An exit?"));
 						record.Push(RuntimeServices.op_Addition(FormatTimer(), " - You can feel a breeze in the darkness, an exit maybe."));
-						footnote.Push(Wrap(((string) (Paragraph("Footnote5"))), 64));
+						footnote.Push(Wrap((string) Paragraph("Footnote5"), 64));
 					}
 
 					if (levelNumber == 2)
@@ -564,7 +563,7 @@ public class BlindWalker : MonoBehaviour
 					{
 						footnote.Push(RuntimeServices.op_Addition(FormatTimer(), " - I know the end is near. There isn't too much more to this space."));
 						record.Push(RuntimeServices.op_Addition(FormatTimer(), " - The end is near. There can't be much more to this space."));
-						footnote.Push(Wrap(((string) (Paragraph("Footnote6"))), 64));
+						footnote.Push(Wrap((string) Paragraph("Footnote6"), 64));
 					}
 
 					if (levelNumber == 2)
@@ -662,16 +661,16 @@ public class BlindWalker : MonoBehaviour
 	/// </summary>
 	public virtual void GenerateLevel()
 	{
-		Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Initializing variables..."));
-		bool goalObject = false;
-		bool monsterObject = false;
+		Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Initializing variables..."));
+		bool goalPlaced = false;
+		bool monsterPlaced = false;
 		int roomCount = UnityEngine.Random.Range(5 * levelNumber, 10 * levelNumber);
 		int lengthCount = UnityEngine.Random.Range(5 * levelNumber, 10 * levelNumber);
-		Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Placing player..."));
+		Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Placing player..."));
 		// The player starts on row z=0 in a random column. Whatever tile is spawned in that same
 		// cell is removed later by ClearPlayerArea.
 		transform.position = new Vector3(UnityEngine.Random.Range(0, lengthCount) * 10, 0, 0);
-		Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Building borders..."));
+		Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Building borders..."));
 		GameObject floorObject = (GameObject) Instantiate(floor, new Vector3(- 5, - 5, - 5), Quaternion.identity);
 		// The floor's scale is added to its prefab scale. Its size in world units therefore
 		// depends on the floor prefab's base size and mesh.
@@ -679,15 +678,15 @@ public class BlindWalker : MonoBehaviour
 		// The four fences sit one cell outside the grid on each side. Example: lengthCount 7 puts
 		// the south fence centre at x=30 at z=-10, and the north one at z=roomCount·10. Integer
 		// division makes odd widths round down.
-		GameObject fenceObject = (GameObject) Instantiate(fence, new Vector3(lengthCount * 10 / 2 - 5, 0, - 10), Quaternion.identity);
-		fenceObject.transform.localScale = fenceObject.transform.localScale + new Vector3((lengthCount - 1) * 10, 0, 0);
-		GameObject fence2Object = (GameObject) Instantiate(fence, new Vector3(lengthCount * 10 / 2 - 5, 0, roomCount * 10), Quaternion.identity);
-		fence2Object.transform.localScale = fence2Object.transform.localScale + new Vector3((lengthCount - 1) * 10, 0, 0);
-		GameObject fence3Object = (GameObject) Instantiate(fence, new Vector3(- 10, 0, roomCount * 10 / 2 - 5), Quaternion.identity);
-		fence3Object.transform.localScale = fence3Object.transform.localScale + new Vector3(0, 0, (roomCount - 1) * 10);
-		GameObject fence4Object = (GameObject) Instantiate(fence, new Vector3(lengthCount * 10, 0, roomCount * 10 / 2 - 5), Quaternion.identity);
-		fence4Object.transform.localScale = fence4Object.transform.localScale + new Vector3(0, 0, (roomCount - 1) * 10);
-		Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Generating level..."));
+		GameObject southFence = (GameObject) Instantiate(fence, new Vector3(lengthCount * 10 / 2 - 5, 0, - 10), Quaternion.identity);
+		southFence.transform.localScale = southFence.transform.localScale + new Vector3((lengthCount - 1) * 10, 0, 0);
+		GameObject northFence = (GameObject) Instantiate(fence, new Vector3(lengthCount * 10 / 2 - 5, 0, roomCount * 10), Quaternion.identity);
+		northFence.transform.localScale = northFence.transform.localScale + new Vector3((lengthCount - 1) * 10, 0, 0);
+		GameObject westFence = (GameObject) Instantiate(fence, new Vector3(- 10, 0, roomCount * 10 / 2 - 5), Quaternion.identity);
+		westFence.transform.localScale = westFence.transform.localScale + new Vector3(0, 0, (roomCount - 1) * 10);
+		GameObject eastFence = (GameObject) Instantiate(fence, new Vector3(lengthCount * 10, 0, roomCount * 10 / 2 - 5), Quaternion.identity);
+		eastFence.transform.localScale = eastFence.transform.localScale + new Vector3(0, 0, (roomCount - 1) * 10);
+		Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Generating level..."));
 		for (int i = roomCount - 1; i >= 0; i--)
 		{
 			for (int j = lengthCount - 1; j >= 0; j--)
@@ -696,7 +695,7 @@ public class BlindWalker : MonoBehaviour
 				int tileRoll = UnityEngine.Random.Range(0, 3);
 				if (tileRoll <= 1)
 				{
-					GameObject wallObject = (GameObject) Instantiate(wall, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
+					Instantiate(wall, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
 				}
 				else
 				{
@@ -705,21 +704,21 @@ public class BlindWalker : MonoBehaviour
 					// rolls, and any repeat, become an ordinary room. Neither one is guaranteed to
 					// appear; FixedUpdate resets when one is missing.
 					int contentRoll = UnityEngine.Random.Range(0, 12);
-					if (contentRoll <= 2 && !goalObject)
+					if (contentRoll <= 2 && !goalPlaced)
 					{
-						Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Placing goal..."));
-						GameObject goalObject2 = (GameObject) Instantiate(goal, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
-						goalObject = true;
+						Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Placing goal..."));
+						Instantiate(goal, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
+						goalPlaced = true;
 					}
-					else if (contentRoll == 3 && !monsterObject)
+					else if (contentRoll == 3 && !monsterPlaced)
 					{
-						Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Placing monster..."));
-						GameObject monsterObject2 = (GameObject) Instantiate(monster, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
-						monsterObject = true;
+						Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Placing monster..."));
+						Instantiate(monster, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
+						monsterPlaced = true;
 					}
 					else
 					{
-						GameObject roomObject = (GameObject) Instantiate(room, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
+						Instantiate(room, new Vector3(j * 10, 0, i * 10), Quaternion.identity);
 					}
 				}
 			}
@@ -728,26 +727,25 @@ public class BlindWalker : MonoBehaviour
 
 	public virtual void ClearPlayerArea()
 	{
-		Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Clearing player area..."));
+		Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Clearing player area..."));
 		// transform.up turns with the player, so the ray only points straight down while the
 		// player stays upright.
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		RaycastHit hit;
-		hit = default(RaycastHit);
 		// The ray is cast downward from 100 units above the player and only the first object hit
 		// is looked at. A wall there is removed. A goal or monster there means the player spawned
 		// on it, and the level is rebuilt.
-		if (Physics.Raycast(transform.position + new Vector3(0, 100, 0), -fwd, out hit, 200))
+		if (Physics.Raycast(transform.position + new Vector3(0, 100, 0), -up, out hit, 200))
 		{
 			if (hit.transform.tag == "Wall")
 			{
-				Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Deleting wall coinciding with player..."));
-				Destroy((UnityEngine.Object) hit.transform.gameObject);
+				Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Deleting wall coinciding with player..."));
+				Destroy(hit.transform.gameObject);
 			}
 
 			if (hit.transform.tag == "Goal" || hit.transform.tag == "Monster")
 			{
-				Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Reseting game due to coincidence with player..."));
+				Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Reseting game due to coincidence with player..."));
 				ResetGame();
 			}
 		}
@@ -764,18 +762,17 @@ public class BlindWalker : MonoBehaviour
 	/// </summary>
 	public virtual void FillGaps()
 	{
-		Debug.Log((object) RuntimeServices.op_Addition(FormatTimer(), " - Filling gaps..."));
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Debug.Log(RuntimeServices.op_Addition(FormatTimer(), " - Filling gaps..."));
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		RaycastHit hit;
-		hit = default(RaycastHit);
 		for (int i = 0; i < 10; i++)
 		{
 			for (int j = 0; j < 10; j++)
 			{
-				if (Physics.Raycast(new Vector3(i * 10, 20, j * 10), -fwd, out hit, 100) && hit.transform.tag != "Goal" && hit.transform.tag != "Wall" && hit.transform.tag != "Monster" && hit.transform.tag != "Room")
+				if (Physics.Raycast(new Vector3(i * 10, 20, j * 10), -up, out hit, 100) && hit.transform.tag != "Goal" && hit.transform.tag != "Wall" && hit.transform.tag != "Monster" && hit.transform.tag != "Room")
 				{
-					Debug.Log((object) RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(FormatTimer(), " - Filling a blank at ("), i * 10), ", "), j * 10), ")!"));
-					GameObject roomObject2 = (GameObject) Instantiate(room, new Vector3(i * 10, 0, j * 10), Quaternion.identity);
+					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(FormatTimer(), " - Filling a blank at ("), i * 10), ", "), j * 10), ")!"));
+					Instantiate(room, new Vector3(i * 10, 0, j * 10), Quaternion.identity);
 				}
 			}
 		}
@@ -805,12 +802,12 @@ public class BlindWalker : MonoBehaviour
 			return str;
 		}
 
-		UnityScript.Lang.Array words = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array lines = new UnityScript.Lang.Array();
 		while (true)
 		{
 			if (str.Length <= lineLength)
 			{
-				words.Add(str);
+				lines.Add(str);
 				break;
 			}
 
@@ -822,7 +819,7 @@ public class BlindWalker : MonoBehaviour
 			{
 				if (str.Substring(i, 1) == " ")
 				{
-					words.Add(str.Substring(0, i));
+					lines.Add(str.Substring(0, i));
 					str = str.Substring(i + 1);
 					found = true;
 					break;
@@ -834,15 +831,15 @@ public class BlindWalker : MonoBehaviour
 			// 64 and 2.
 			if (!found)
 			{
-				words.Add(str.Substring(0, lineLength));
+				lines.Add(str.Substring(0, lineLength));
 				str = str.Substring(lineLength);
 			}
 		}
 
 		string result = string.Empty;
-		for (int i = 0; i < words.length; i++)
+		for (int i = 0; i < lines.length; i++)
 		{
-			result = (string) RuntimeServices.InvokeBinaryOperator("op_Addition", result, RuntimeServices.InvokeBinaryOperator("op_Addition", words[i], "\n"));
+			result = (string) RuntimeServices.InvokeBinaryOperator("op_Addition", result, RuntimeServices.InvokeBinaryOperator("op_Addition", lines[i], "\n"));
 		}
 
 		return result;
@@ -854,8 +851,7 @@ public class BlindWalker : MonoBehaviour
 	/// </summary>
 	public static int CountLines(string str)
 	{
-		string[] lines = str.Split("\n"[0]);
-		return lines.Length;
+		return str.Split('\n').Length;
 	}
 
 	/// <summary>
@@ -865,34 +861,29 @@ public class BlindWalker : MonoBehaviour
 	/// </summary>
 	public virtual void ResetGame()
 	{
-		GameObject[] wallObject = GameObject.FindGameObjectsWithTag("Wall");
-		foreach (GameObject wallItem in wallObject)
+		foreach (GameObject wallItem in GameObject.FindGameObjectsWithTag("Wall"))
 		{
-			Destroy((UnityEngine.Object) wallItem);
+			Destroy(wallItem);
 		}
 
-		GameObject[] roomObject = GameObject.FindGameObjectsWithTag("Room");
-		foreach (GameObject roomItem in roomObject)
+		foreach (GameObject roomItem in GameObject.FindGameObjectsWithTag("Room"))
 		{
-			Destroy((UnityEngine.Object) roomItem);
+			Destroy(roomItem);
 		}
 
-		GameObject[] floorObject = GameObject.FindGameObjectsWithTag("Floor");
-		foreach (GameObject floorItem in floorObject)
+		foreach (GameObject floorItem in GameObject.FindGameObjectsWithTag("Floor"))
 		{
-			Destroy((UnityEngine.Object) floorItem);
+			Destroy(floorItem);
 		}
 
-		GameObject[] goalObject = GameObject.FindGameObjectsWithTag("Goal");
-		foreach (GameObject goalItem in goalObject)
+		foreach (GameObject goalItem in GameObject.FindGameObjectsWithTag("Goal"))
 		{
-			Destroy((UnityEngine.Object) goalItem);
+			Destroy(goalItem);
 		}
 
-		GameObject[] monsterObject = GameObject.FindGameObjectsWithTag("Monster");
-		foreach (GameObject monsterItem in monsterObject)
+		foreach (GameObject monsterItem in GameObject.FindGameObjectsWithTag("Monster"))
 		{
-			Destroy((UnityEngine.Object) monsterItem);
+			Destroy(monsterItem);
 		}
 
 		greenFinished = false;
