@@ -17,8 +17,8 @@ using BooJS = UnityScript.Lang.Builtins;
 		// or the cast fails.
 		var loadedTextures = Resources.LoadAll(folderName);
 		// An empty folder gives Range(0, 0), which is 0, so indexing the empty array throws.
-		var chosenText = (Texture2D) loadedTextures[UnityEngine.Random.Range(0, loadedTextures.Length)];
-		this.renderer.material.mainTexture = chosenText;
+		var chosenTexture = (Texture2D) loadedTextures[UnityEngine.Random.Range(0, loadedTextures.Length)];
+		this.renderer.material.mainTexture = chosenTexture;
 	}
 	public virtual void Main()
 	{
