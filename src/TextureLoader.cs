@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
-using BooJS = UnityScript.Lang.Builtins;
 
 [Serializable] public class
  TextureLoader : MonoBehaviour

@@ -58,8 +58,4 @@ namespace UnityScript.Lang
 			return target.GetType().GetProperty(name).GetValue(target);
 		}
 	}
-
-	public static class Builtins
-	{
-	}
 }
