@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, each played from its scene as a player would play it.
-public class JobTests
+// One test for each thing the game does, each played from its scene as a player would play it.
+public class GameTests
 {
 	[Fact]
 	public void TitleShowsItsTextStartsTheGameAndQuits()
